@@ -156,6 +156,7 @@ public class PauseManager : MonoBehaviour
             // Set last, after the UI changes. UI buttons on the pause screen still work with time
             // frozen because UI event handling does not depend on timeScale.
             Time.timeScale = 0;
+            StartCoroutine(ShowAdd());
         }
     }
     /// <summary>

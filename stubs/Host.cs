@@ -3,6 +3,7 @@
 // real time, gives contacts and button presses, and sends each change that a player would see out as
 // a screen line. The example and the tests both drive the scripts through it.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -29,6 +30,7 @@ namespace StandIn
         static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
         static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
         static readonly List<Pending> invokes = new List<Pending>();
+        static readonly List<(MonoBehaviour Owner, IEnumerator Steps)> coroutines = new List<(MonoBehaviour, IEnumerator)>();
         static readonly List<(GameObject Gone, double Due)> destroys = new List<(GameObject, double)>();
         static readonly List<(int Frame, long Order, Action Act)> events = new List<(int, long, Action)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -61,6 +63,7 @@ namespace StandIn
             scripts.Clear();
             started.Clear();
             invokes.Clear();
+            coroutines.Clear();
             destroys.Clear();
             events.Clear();
             prefs.Clear();
@@ -105,7 +108,7 @@ namespace StandIn
 
         /// <summary>
         /// One frame: the contacts and presses due, Start for scripts not yet started, Update, the
-        /// Invokes come due in scaled time, then the Destroys and a scene load.
+        /// coroutines' steps, the Invokes come due in scaled time, then the Destroys and a scene load.
         /// </summary>
         public static void Frame()
         {
@@ -119,6 +122,9 @@ namespace StandIn
                 if (!started.Contains(script) && Live(script) && started.Add(script)) Call(script, Method(script.GetType(), "Start"));
             foreach (var script in scripts.ToList())
                 if (started.Contains(script) && Live(script)) Call(script, Method(script.GetType(), "Update"));
+            foreach (var routine in coroutines.ToList())
+                if (routine.Owner.gameObject.destroyed || !routine.Owner.gameObject.activeSelf || !Step(routine.Steps))
+                    coroutines.Remove(routine);
             foreach (var due in invokes.Where(p => p.Due <= scaled + Slack).OrderBy(p => p.Due).ThenBy(p => p.Order).ToList())
                 if (invokes.Remove(due)) Call(due.Script, due.Method);
             foreach (var due in destroys.Where(d => d.Due <= scaled + Slack).ToList())
@@ -135,6 +141,7 @@ namespace StandIn
                 objects.Clear();
                 scripts.Clear();
                 invokes.Clear();
+                coroutines.Clear();
                 destroys.Clear();
             }
             frame++;
@@ -190,6 +197,25 @@ namespace StandIn
             else invokes.Add(new Pending { Script = script, Method = method, Due = scaled + time, Order = order++ });
         }
 
+        // The first step runs at once; each later one a frame after, whatever the time scale.
+        internal static void StartCoroutine(MonoBehaviour owner, IEnumerator steps)
+        {
+            if (Step(steps)) coroutines.Add((owner, steps));
+        }
+
+        static bool Step(IEnumerator steps)
+        {
+            try
+            {
+                return steps.MoveNext();
+            }
+            catch (Exception e)
+            {
+                Error(e);
+                return false;
+            }
+        }
+
         internal static void Destroy(Object gone, float t)
         {
             if (gone is GameObject made) destroys.Add((made, scaled + t));
@@ -235,8 +261,10 @@ namespace StandIn
             }
             catch (TargetInvocationException e)
             {
-                Show($"error: {e.InnerException.GetType().Name}: {e.InnerException.Message}");
+                Error(e.InnerException);
             }
         }
+
+        static void Error(Exception e) => Show($"error: {e.GetType().Name}: {e.Message}");
     }
 }

@@ -2,6 +2,7 @@
 // scripts of src/ call, keeping the engine's rules that they rely on. Frames, Invoke, Destroy and
 // the screen lines are kept by StandIn.Host.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using StandIn;
 
@@ -96,6 +97,8 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         public void Invoke(string methodName, float time) => Host.Invoke(this, methodName, time);
+
+        public void StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
     }
 
     public class Transform : Component

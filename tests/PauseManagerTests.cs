@@ -1,0 +1,20 @@
+using System.Linq;
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+public class PauseManagerTests
+{
+    [Fact]
+    public void Pausing_on_foot_shows_one_ad_while_time_is_stopped()
+    {
+        var menu = Scene.Load<PauseManager>();
+        Host.Run(1);
+        Host.Press(menu, "pause");
+        Host.Run(1);
+        var texts = Host.Screen.Select(line => line.Text).ToList();
+        Assert.Single(texts, "ad shown");
+        Assert.InRange(texts.IndexOf("Time.timeScale = 0"), 0, texts.IndexOf("ad shown"));
+        Assert.Equal(0, Time.timeScale);
+    }
+}
