@@ -274,20 +274,21 @@ public class PauseManager : MonoBehaviour
 
     /// <summary>
     /// Loads the scene by name, so a scene called MainMenu must be in the build settings. timeScale
-    /// is not reset here, so after an on-foot pause the loaded scene still runs at 0 unless
-    /// something else sets it.
+    /// is set back to 1 first, since it carries over the load and an on-foot pause left it at 0.
     /// </summary>
     public void home()
     {
+        Time.timeScale = 1;
         SceneManager.LoadScene("MainMenu");
     }
 
         /// <summary>
-        /// Reloads the current scene by build index. Like home, it leaves Time.timeScale as pause
-        /// set it.
+        /// Reloads the current scene by build index. Like home, it sets Time.timeScale back to 1
+        /// first.
         /// </summary>
         public void restart()
     {
+        Time.timeScale = 1;
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
     }
 

@@ -17,4 +17,17 @@ public class PauseManagerTests
         Assert.InRange(texts.IndexOf("Time.timeScale = 0"), 0, texts.IndexOf("ad shown"));
         Assert.Equal(0, Time.timeScale);
     }
+
+    [Fact]
+    public void Restart_after_a_pause_on_foot_reloads_the_scene_at_full_speed()
+    {
+        var menu = Scene.Load<PauseManager>();
+        Host.Run(1);
+        Host.Press(menu, "pause");
+        Host.Run(1);
+        Host.Press(menu, "restart");
+        Host.Run(0.1);
+        Assert.Equal(UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex.ToString(), Host.Loaded);
+        Assert.Equal(1, Time.timeScale);
+    }
 }
