@@ -76,8 +76,6 @@ namespace StandIn
         }
 
         /// <summary>Loads a script on an active object named after it, its fields filled as the scene holds them.</summary>
-        public static T Load<T>() where T : MonoBehaviour => (T)Load(typeof(T));
-
         public static MonoBehaviour Load(Type script) => (MonoBehaviour)new GameObject(script.Name).Get(script);
 
         /// <summary>Has the action done at that real time, at the start of its frame.</summary>
@@ -152,6 +150,14 @@ namespace StandIn
         {
             Screen.Add((Clock, text));
             Echo?.Invoke(FormattableString.Invariant($"{Clock,8:0.000}  {text}"));
+        }
+
+        // A state that a player sees: a line when it changes.
+        internal static void Change<T>(ref T state, T value, string line)
+        {
+            if (Equals(state, value)) return;
+            state = value;
+            Show(line);
         }
 
         internal static void Add(GameObject created) => objects.Add(created);

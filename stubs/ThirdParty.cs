@@ -10,12 +10,7 @@ public class RCC_CarControllerV3 : MonoBehaviour
     public bool engineRunning
     {
         get => running;
-        set
-        {
-            if (running == value) return;
-            running = value;
-            Host.Show(name + (value ? " engine started" : " engine stopped"));
-        }
+        set => Host.Change(ref running, value, name + (value ? " engine started" : " engine stopped"));
     }
 }
 

@@ -6,7 +6,7 @@ namespace UnityEngine.SceneManagement
 {
     public struct Scene
     {
-        public int buildIndex { get; internal set; }
+        public int buildIndex => 0;
     }
 
     public static class SceneManager
@@ -15,6 +15,6 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(int sceneBuildIndex) => Host.LoadScene(sceneBuildIndex.ToString());
 
-        public static Scene GetActiveScene() => new Scene { buildIndex = 0 };
+        public static Scene GetActiveScene() => new Scene();
     }
 }

@@ -11,12 +11,7 @@ namespace UnityEngine.UI
         public string text
         {
             get => shown;
-            set
-            {
-                if (shown == (value ?? "")) return;
-                shown = value ?? "";
-                Host.Show($"{name} text \"{shown}\"");
-            }
+            set => Host.Change(ref shown, value ?? "", $"{name} text \"{value}\"");
         }
     }
 
@@ -32,12 +27,7 @@ namespace UnityEngine.UI
         public bool interactable
         {
             get => on;
-            set
-            {
-                if (on == value) return;
-                on = value;
-                Host.Show(name + (value ? " interactable" : " not interactable"));
-            }
+            set => Host.Change(ref on, value, name + (value ? " interactable" : " not interactable"));
         }
     }
 }

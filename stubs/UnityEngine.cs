@@ -43,12 +43,7 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public bool activeSelf => active;
 
-        public void SetActive(bool value)
-        {
-            if (active == value) return;
-            active = value;
-            Host.Show(name + (value ? " shown" : " hidden"));
-        }
+        public void SetActive(bool value) => Host.Change(ref active, value, name + (value ? " shown" : " hidden"));
 
         public T GetComponent<T>() where T : Component => (T)Get(typeof(T));
 
@@ -85,12 +80,7 @@ namespace UnityEngine
         public bool enabled
         {
             get => on;
-            set
-            {
-                if (on == value) return;
-                on = value;
-                Host.Show($"{name} {GetType().Name} {(value ? "enabled" : "disabled")}");
-            }
+            set => Host.Change(ref on, value, $"{name} {GetType().Name} {(value ? "enabled" : "disabled")}");
         }
     }
 
@@ -254,12 +244,7 @@ namespace UnityEngine
         public static float timeScale
         {
             get => Host.timeScale;
-            set
-            {
-                if (Host.timeScale == value) return;
-                Host.timeScale = value;
-                Host.Show(FormattableString.Invariant($"Time.timeScale = {value}"));
-            }
+            set => Host.Change(ref Host.timeScale, value, FormattableString.Invariant($"Time.timeScale = {value}"));
         }
     }
 
