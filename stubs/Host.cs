@@ -33,7 +33,6 @@ namespace StandIn
         static readonly List<(MonoBehaviour Owner, IEnumerator Steps)> coroutines = new List<(MonoBehaviour, IEnumerator)>();
         static readonly List<(GameObject Gone, double Due)> destroys = new List<(GameObject, double)>();
         static readonly List<(int Frame, long Order, Action Act)> events = new List<(int, long, Action)>();
-        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static long order;
         static int frame;
         static double scaled;
@@ -252,11 +251,7 @@ namespace StandIn
 
         static bool Live(MonoBehaviour script) => script.enabled && script.gameObject.activeSelf;
 
-        static MethodInfo Method(Type type, string name)
-        {
-            if (!methods.TryGetValue((type, name), out var method)) methods[(type, name)] = method = type.GetMethod(name, Members);
-            return method;
-        }
+        static MethodInfo Method(Type type, string name) => type.GetMethod(name, Members);
 
         static void Call(object target, MethodInfo method, params object[] args)
         {
