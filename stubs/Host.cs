@@ -151,7 +151,8 @@ namespace StandIn
             Echo?.Invoke(FormattableString.Invariant($"{Clock,8:0.000}  {text}"));
         }
 
-        // A state that a player sees: a line when it changes.
+        // A state that a player sees: a line when it changes. A state that the unwritten scene would
+        // start (null until a script sets it) gives its line at the first set too.
         internal static void Change<T>(ref T state, T value, string line)
         {
             if (Equals(state, value)) return;

@@ -5,11 +5,11 @@ using UnityEngine;
 
 public class RCC_CarControllerV3 : MonoBehaviour
 {
-    bool running = true;
+    bool? running;
 
     public bool engineRunning
     {
-        get => running;
+        get => running ?? true;
         set => Host.Change(ref running, value, name + (value ? " engine started" : " engine stopped"));
     }
 }

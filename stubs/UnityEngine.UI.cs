@@ -22,11 +22,11 @@ namespace UnityEngine.UI
 
     public class Button : Behaviour
     {
-        bool on = true;
+        bool? on;
 
         public bool interactable
         {
-            get => on;
+            get => on ?? true;
             set => Host.Change(ref on, value, name + (value ? " interactable" : " not interactable"));
         }
     }

@@ -28,7 +28,7 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        bool active = true;
+        bool? active;
 
         public GameObject(string name)
         {
@@ -41,7 +41,7 @@ namespace UnityEngine
         public string tag { get; set; } = "Untagged";
         public Transform transform { get; }
         public GameObject gameObject => this;
-        public bool activeSelf => active;
+        public bool activeSelf => active ?? true;
 
         public void SetActive(bool value) => Host.Change(ref active, value, name + (value ? " shown" : " hidden"));
 
@@ -75,11 +75,11 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        bool on = true;
+        bool? on;
 
         public bool enabled
         {
-            get => on;
+            get => on ?? true;
             set => Host.Change(ref on, value, $"{name} {GetType().Name} {(value ? "enabled" : "disabled")}");
         }
     }
