@@ -104,12 +104,14 @@ namespace StandIn
         }
 
         /// <summary>
-        /// One frame: the contacts and presses due, Start for scripts not yet started, Update, the
+        /// One frame: the scaled clock moves on by its deltaTime, as the engine's does before any script
+        /// runs; then the contacts and presses due, Start for scripts not yet started, Update, the
         /// coroutines' steps, the Invokes come due in scaled time, then the Destroys and a scene load.
         /// </summary>
         public static void Frame()
         {
             deltaTime = timeScale / Fps;
+            scaled += deltaTime;
             foreach (var due in events.Where(e => e.Frame <= frame).OrderBy(e => e.Frame).ThenBy(e => e.Order).ToList())
             {
                 events.Remove(due);
@@ -142,7 +144,6 @@ namespace StandIn
                 destroys.Clear();
             }
             frame++;
-            scaled += deltaTime;
         }
 
         internal static void Show(string text)

@@ -304,15 +304,14 @@ public class MissionTests
         var level = Scene.Load<level16>();
         var blur = level.CAmera.GetComponent<MotionBlur>();
         blur.enabled = false;
-        Host.Run(12);
-        Host.Touch(level.gameObject, "Player");
-        Host.Run(21);
+        Host.At(12, () => Host.Touch(level.gameObject, "Player")); // in a frame, as the example gives it
+        Host.Run(33);
         Assert.True(Scene.Saw("Friend : See you around sheikh......"));
         Assert.Equal(0.5f, Time.timeScale);
         Assert.True(blur.enabled);
-        Host.Run(8.5);
+        Host.Run(9); // through the last frame before 42 s, 10 real seconds after the blast at 32 s
         Assert.Null(Host.Loaded);
-        Host.Run(0.6);
+        Host.Run(0.1);
         Assert.Equal("GameComplete", Host.Loaded);
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(5000, Scene.Cash);
@@ -401,11 +400,13 @@ public class MissionTests
         grey.enabled = false;
         Host.Run(12);
         Host.Touch(level.gameObject, "Player");
-        Host.Run(18);
+        Host.Run(32.5); // the pause came at 24.7 s; at 1% speed its 0.2 s lasts 20 real seconds
         Assert.Equal(0.01f, Time.timeScale);
         Assert.True(grey.enabled && level.BlackBar.activeSelf);
         Assert.True(Scene.Saw("Behind Every Great Fortune There Is A Crime"));
-        Host.Run(18);
+        Host.Run(0.3);
+        Assert.Equal(1f, Time.timeScale);
+        Host.Run(3);
         Assert.Equal("GameComplete", Host.Loaded);
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(5000, Scene.Cash);
