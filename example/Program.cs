@@ -42,32 +42,52 @@ Console.WriteLine($"{type.Name} position {script.transform.position}, forward {s
 foreach (var pref in Host.Prefs.OrderBy(p => p.Key)) Console.WriteLine($"PlayerPrefs {pref.Key} = {pref.Value}");
 return 0;
 
-// A field of the script, through the fields of what its fields hold; any other name is a PlayerPrefs int.
+// A field of the script, through the fields of what its fields hold, the last one perhaps a property
+// that can be set; any other name is a PlayerPrefs int.
 bool Set(string name, string value)
 {
     var path = name.Split('.');
     object target = script;
-    if (type.GetField(path[0]) == null)
+    if (Member(type, path[0], path.Length == 1) == null)
     {
         if (path.Length > 1 || !int.TryParse(value, out int number)) return false;
         PlayerPrefs.SetInt(name, number);
         return true;
     }
-    for (int i = 0; i < path.Length; i++)
+    for (int i = 0; i < path.Length - 1; i++)
     {
         var field = target?.GetType().GetField(path[i]);
         if (field == null) return false;
-        if (i < path.Length - 1) target = field.GetValue(target);
-        else try
-        {
-            field.SetValue(target, Convert.ChangeType(value, field.FieldType, CultureInfo.InvariantCulture));
-        }
-        catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
-        {
-            return false;
-        }
+        target = field.GetValue(target);
+    }
+    var member = target == null ? null : Member(target.GetType(), path[^1], true);
+    if (member == null) return false;
+    try
+    {
+        if (member is FieldInfo field) field.SetValue(target, Parse(value, field.FieldType));
+        else if (member is PropertyInfo property) property.SetValue(target, Parse(value, property.PropertyType));
+    }
+    catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
+    {
+        return false;
     }
     return true;
+}
+
+// A field, or where it is the last name a property with a public setter.
+static MemberInfo Member(Type owner, string name, bool last)
+{
+    var property = last ? owner.GetProperty(name) : null;
+    return (MemberInfo)owner.GetField(name) ?? (property?.GetSetMethod() != null ? property : null);
+}
+
+// A Vector3 is written x,y,z.
+static object Parse(string value, Type wanted)
+{
+    if (wanted != typeof(Vector3)) return Convert.ChangeType(value, wanted, CultureInfo.InvariantCulture);
+    var xyz = value.Split(',').Select(v => float.Parse(v, NumberStyles.Float, CultureInfo.InvariantCulture)).ToArray();
+    if (xyz.Length != 3) throw new FormatException();
+    return new Vector3(xyz[0], xyz[1], xyz[2]);
 }
 
 static int Fail(string message)
