@@ -48,7 +48,7 @@ bool Set(string name, string value)
 {
     var path = name.Split('.');
     object target = script;
-    if (Member(type, path[0], path.Length == 1) == null)
+    if (Member(type, path[0]) == null)
     {
         if (path.Length > 1 || !int.TryParse(value, out int number)) return false;
         PlayerPrefs.SetInt(name, number);
@@ -60,7 +60,7 @@ bool Set(string name, string value)
         if (field == null) return false;
         target = field.GetValue(target);
     }
-    var member = target == null ? null : Member(target.GetType(), path[^1], true);
+    var member = target == null ? null : Member(target.GetType(), path[^1]);
     if (member == null) return false;
     try
     {
@@ -74,12 +74,9 @@ bool Set(string name, string value)
     return true;
 }
 
-// A field, or where it is the last name a property with a public setter.
-static MemberInfo Member(Type owner, string name, bool last)
-{
-    var property = last ? owner.GetProperty(name) : null;
-    return (MemberInfo)owner.GetField(name) ?? (property?.GetSetMethod() != null ? property : null);
-}
+// A field, or a property with a public setter.
+static MemberInfo Member(Type owner, string name) =>
+    (MemberInfo)owner.GetField(name) ?? (owner.GetProperty(name)?.GetSetMethod() != null ? owner.GetProperty(name) : null);
 
 // A Vector3 is written x,y,z.
 static object Parse(string value, Type wanted)
