@@ -22,13 +22,13 @@ public class EnemyFunctions : MonoBehaviour
 	}
 	void Update ()
     {
-        // After fifteen shots, firing is switched off each frame until Idle, invoked three seconds
-        // later, resets the count.
+        // After fifteen shots, firing is switched off each frame until Idle, invoked once three
+        // seconds later, resets the count.
         if (fireLimit >= 15)
         {
             Isfiring = false;
             GetComponent<Animator>().SetBool("reload", true);
-            Invoke("Idle", 3f);
+            if (!IsInvoking("Idle")) Invoke("Idle", 3f);
         }
 		if(health <= 0)
         {

@@ -30,13 +30,13 @@ public int fireLimit;
 	// Update is called once per frame
 	void Update () {
 	
-	 // After 15 shots firing stops and the reload animation plays until Idle resets the counter 3
-	 // seconds later.
+	 // After 15 shots firing stops and the reload animation plays until Idle, invoked once, resets
+	 // the counter 3 seconds later.
 	 if(fireLimit >= 15)
 	{
 		Isfiring = false;
 		gameObject.GetComponent<Animator>().SetBool("reload",true);
-		Invoke("Idle",3f);
+		if(!IsInvoking("Idle")) Invoke("Idle",3f);
 	}	
 	 
 	 if(health <= 0)

@@ -40,13 +40,13 @@ public class FiringFunctionalitieslvl14 : MonoBehaviour {
 	void Update ()
     {
         // Reload rule: at 40 shots firing stops and the button locks. This check runs each frame
-        // until Idle resets the count, which queues more Idle calls.
+        // until Idle resets the count; Idle is queued only once.
         if (FireLimit >= 40)
         {
             Isfiring = false;
             FireButton.interactable = false;
             Gun.GetComponent<Animator>().SetBool("reload", true);
-            Invoke("Idle", 4f);
+            if (!IsInvoking("Idle")) Invoke("Idle", 4f);
         }
 
         

@@ -204,6 +204,9 @@ namespace StandIn
             else invokes.Add(new Pending { Script = script, Method = method, Due = scaled + time, Order = order++ });
         }
 
+        internal static bool IsInvoking(MonoBehaviour script, string name) =>
+            invokes.Any(p => p.Script == script && p.Method.Name == name);
+
         // The first step runs at once; each later one a frame after, whatever the time scale.
         internal static void StartCoroutine(MonoBehaviour owner, IEnumerator steps)
         {

@@ -88,6 +88,8 @@ namespace UnityEngine
     {
         public void Invoke(string methodName, float time) => Host.Invoke(this, methodName, time);
 
+        public bool IsInvoking(string methodName) => Host.IsInvoking(this, methodName);
+
         public void StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
     }
 

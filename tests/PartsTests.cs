@@ -33,6 +33,10 @@ public class PartsTests
         Host.Run(4);
         Assert.True(gun.FireButton.interactable);
         Assert.Equal(41, Scene.Count(Shot));
+        Host.Press(gun, "fire");
+        Host.Run(4);
+        Assert.Equal(82, Scene.Count(Shot));
+        Assert.False(gun.FireButton.interactable);
     }
 
     [Fact]
@@ -58,6 +62,8 @@ public class PartsTests
         Assert.True(enemy.GetComponent<LookPlayer>().enabled);
         Assert.Equal(15, Scene.Count(Shot));
         Assert.True(Scene.Saw("EnemyFunctions animator reload = True"));
+        Host.Run(5);
+        Assert.Equal(30, Scene.Count(Shot));
         for (int hit = 1; hit < 20; hit++) Host.Touch(enemy.gameObject, "Pbullet");
         Host.Run(4.9);
         Assert.True(Scene.Saw("EnemyFunctions animator Die = True"));
@@ -72,6 +78,8 @@ public class PartsTests
         Scene.Load<EnemyFunctions1>();
         Host.Run(1.1);
         Assert.True(Scene.Count(Shot) > 0);
+        Host.Run(6);
+        Assert.Equal(30, Scene.Count(Shot));
     }
 
     [Fact]
