@@ -68,8 +68,10 @@ public class PauseManagerTests
         var menu = Scene.Load<PauseManager>();
         Host.Press(menu, "FaceBook");
         Assert.True(Scene.Saw("open URL https://web.facebook.com/ExampleStudioPage/?ref=br_rs"));
+        Host.Press(menu, "pause");
         Host.Press(menu, "home");
         Host.Run(0.1);
         Assert.Equal("MainMenu", Host.Loaded);
+        Assert.Equal(1, Time.timeScale);
     }
 }
