@@ -89,9 +89,8 @@ public class Level4 : MonoBehaviour
     {
         if (walk)
         {
-            // Moves 0.02 units per frame, so speed depends on frame rate: 1.2 units/s at 60 fps,
-            // 0.6 at 30.
-            Client.gameObject.transform.Translate(Vector3.forward * 0.02f);
+            // Moves 0.6 units a second whatever the frame rate: 0.02 a frame at 30 fps.
+            Client.gameObject.transform.Translate(Vector3.forward * 0.6f * Time.deltaTime);
         }
         CashText.text = "Cash = " + PlayerPrefs.GetInt("TotalCash").ToString();
     }

@@ -70,6 +70,8 @@ public class levl14bravorun : MonoBehaviour {
             BlackBar.SetActive(true);
             SpeechText.text = "He's getting away kill him";
            Invoke("f1", 5);
+            // As a trigger it gets no more collision callbacks, so later hits don't start the escape again.
+            GetComponent<BoxCollider>().isTrigger = true;
 
 
         }

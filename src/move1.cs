@@ -14,9 +14,8 @@ public class move1 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The step is a fixed 0.03 units per frame in local space and does not use Time.deltaTime.
-        // The speed therefore follows frame rate, 1.8 units per second at 60 fps, and timeScale 0
-        // does not stop it.
-        this.gameObject.transform.Translate(Vector3.forward * 0.03f);
+        // The step is 0.9 units a second in local space, 0.03 a frame at 30 fps, whatever the frame
+        // rate; timeScale 0 stops it.
+        this.gameObject.transform.Translate(Vector3.forward * 0.9f * Time.deltaTime);
     }
 }
