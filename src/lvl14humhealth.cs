@@ -52,9 +52,9 @@ public class lvl14humhealth : MonoBehaviour {
             health = health - 1;
             Debug.Log(health);
         }
-        // Any hit at 0 or below schedules nextscene again, so bullets that land during the 2 s
-        // delay repeat the ending and the reward.
-        if(lev10fight.gameObject.tag == "pdbullet" && health <= 0)
+        // Only the hit that brings health to 0 schedules nextscene, so bullets that land during the
+        // 2 s delay don't repeat the ending and the reward.
+        if(lev10fight.gameObject.tag == "pdbullet" && health == 0)
         {
             Invoke("nextscene", 2f);
             Carbody.SetActive(false);

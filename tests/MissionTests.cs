@@ -263,7 +263,7 @@ public class MissionTests
         Host.Run(0.1);
         Assert.Equal("Car Health : 100", car.HealthText.text);
         Assert.True(car.fire.activeSelf);
-        for (int hit = 0; hit < 100; hit++) Host.Touch(car.gameObject, "pdbullet");
+        for (int hit = 0; hit < 101; hit++) Host.Touch(car.gameObject, "pdbullet"); // one lands after the kill
         Assert.True(car.Explosion.activeSelf);
         Assert.False(car.Carbody.activeSelf || car.carAI.activeSelf);
         Host.Run(13.1);
